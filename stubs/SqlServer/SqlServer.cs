@@ -51,8 +51,10 @@ namespace Stubs
 					}
 					else if (type == 0x10)
 					{
-						// LOGIN7: keep the client's packet size, answer LOGINACK for TDS 7.4 and DONE
+						// LOGIN7: keep the client's packet size, answer the collation that its parameters
+						// use (ENVCHANGE), LOGINACK for TDS 7.4 and DONE
 						packetSize = BitConverter.ToInt32(message, 4);
+						writer.Write(new byte[] { 0xE3, 8, 0, 7, 5, 0x09, 0x04, 0xD0, 0x00, 0x34, 0 });
 						writer.Write(new byte[] { 0xAD, 16, 0, 1, 0x74, 0, 0, 4, 3 });
 						writer.Write("SQL".ToCharArray());
 						writer.Write(new byte[] { 11, 0, 0, 0 });

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using CrystalDecisions.CrystalReports.Engine;
 
 namespace OBTETIX
 {
@@ -26,6 +27,17 @@ namespace OBTETIX
 				"[Order Details].ProductID = Products.ProductID WHERE [Order Details].OrderID = @OrderID";
 			sqlDataAdapter1.Fill(dsOrder, "Order Details");
 			return dsOrder;
+		}
+
+		/// <summary>
+		/// The order report that PrintingWithCrystal shows and OrdersPDFExport exports.
+		/// </summary>
+		public static ReportDocument CreateReport(string reportFile, object orderID)
+		{
+			ReportDocument report = new ReportDocument();
+			report.Load(reportFile);
+			report.SetDataSource(Fill(orderID));
+			return report;
 		}
 	}
 }

@@ -1,0 +1,1 @@
+<%@ Page language="c#" Codebehind="OrdersPDFExport.aspx.cs" AutoEventWireup="false" Inherits="OBTETIX.OrdersPDFExport" %>

@@ -15,6 +15,8 @@ namespace Stubs
 	public class SqlServer
 	{
 		private static SqliteConnection database;
+		// the collation of every text value: the login's ENVCHANGE and each NVARCHAR column
+		private static readonly byte[] collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 
 		public static void Main(string[] args)
 		{
@@ -54,7 +56,9 @@ namespace Stubs
 						// LOGIN7: keep the client's packet size, answer the collation that its parameters
 						// use (ENVCHANGE), LOGINACK for TDS 7.4 and DONE
 						packetSize = BitConverter.ToInt32(message, 4);
-						writer.Write(new byte[] { 0xE3, 8, 0, 7, 5, 0x09, 0x04, 0xD0, 0x00, 0x34, 0 });
+						writer.Write(new byte[] { 0xE3, 8, 0, 7, 5 });
+						writer.Write(collation);
+						writer.Write((byte)0);
 						writer.Write(new byte[] { 0xAD, 16, 0, 1, 0x74, 0, 0, 4, 3 });
 						writer.Write("SQL".ToCharArray());
 						writer.Write(new byte[] { 11, 0, 0, 0 });
@@ -111,7 +115,8 @@ namespace Stubs
 					type = 0;
 					return null;
 				}
-				message.Write(input.ReadBytes((header[2] << 8 | header[3]) - 8), 0, (header[2] << 8 | header[3]) - 8);
+				byte[] body = input.ReadBytes((header[2] << 8 | header[3]) - 8);
+				message.Write(body, 0, body.Length);
 			}
 			while ((header[1] & 1) == 0);
 			type = header[0];
@@ -179,7 +184,7 @@ namespace Stubs
 						case TypeCode.Single: writer.Write(new byte[] { 0x6D, 4 }); break;
 						case TypeCode.Double: writer.Write(new byte[] { 0x6D, 8 }); break;
 						case TypeCode.DateTime: writer.Write(new byte[] { 0x6F, 8 }); break;
-						default: types[i] = TypeCode.String; writer.Write(new byte[] { 0xE7, 0x40, 0x1F, 0x09, 0x04, 0xD0, 0x00, 0x34 }); break;
+						default: types[i] = TypeCode.String; writer.Write(new byte[] { 0xE7, 0x40, 0x1F }); writer.Write(collation); break;
 					}
 					writer.Write((byte)reader.GetName(i).Length);
 					writer.Write(reader.GetName(i).ToCharArray());

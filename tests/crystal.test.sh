@@ -1,4 +1,4 @@
-# Jobs 5 and 6: the Crystal Reports viewer page and its PDF export, for the order chosen when clicked.
+# The Crystal Reports viewer page and its PDF export, for the order chosen when clicked.
 get SimplePrinting.aspx
 post SimplePrinting.aspx lstOrderID 10250
 post SimplePrinting.aspx btnPrintCrystal 10250

@@ -1,4 +1,4 @@
-# Jobs 1, 2, 7 and 8: both order pages list every order and follow the chosen one.
+# Both order pages list every order and follow the chosen one.
 get SimplePrinting.aspx
 check "first visit shows every order and the first one's header and lines" \
 	'<option selected="selected" value="10248">' 'value="10251"' 'value="Harbor Street Grocers"' \

@@ -1,4 +1,4 @@
-# Jobs 3 and 4: the printable version popup and the generic print through the hidden frame.
+# The printable version popup and the generic print through the hidden frame.
 get SimplePrinting.aspx
 post SimplePrinting.aspx lstOrderID 10249
 post SimplePrinting.aspx btnPrintableVersion 10249

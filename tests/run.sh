@@ -1,5 +1,5 @@
 #!/bin/bash
-# Tests the jobs through the running site: starts it with start.sh, drives the pages with curl as a
+# Tests the running site: starts it with start.sh, drives the pages with curl as a
 # browser would (cookies, the form's hidden fields on postback), then stops it.
 root=$(cd "$(dirname "$0")/.." && pwd)
 base=http://127.0.0.1:8080

@@ -19,7 +19,6 @@ fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 > "$
 pids+=($!)
 cat > "$run/nginx.conf" <<CONF
 daemon off;
-error_log $run/nginx-error.log;
 pid $run/nginx.pid;
 events {
 }
